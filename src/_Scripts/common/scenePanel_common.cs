@@ -191,7 +191,7 @@ public class scenePanel_common : MonoBehaviour
     public void ChangeValueToFlase(int index)
     {
         string key = "L" + GameManager.cur_level + "_OverGuiZi" + Cur_scene + index;
-        GameInfoDataManager.GetInstance().SaveDataByKey(key, 1, "int");
+        GameInfoDataManager.GetInstance().SaveDataByKey(key, 0, "int");
         this.GetType().GetField("isOver" + index).SetValue(this, false);
         changeValueEvent(index, false);
     }

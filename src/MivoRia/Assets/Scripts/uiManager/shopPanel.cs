@@ -51,6 +51,23 @@ public class shopPanel : MonoBehaviour {
     }
     public void onClick(GameObject go)
     { 
+        if (isClick) return;
+        Transform tr = go.transform;
+        audioManager.GetInstance().PlaySoundEffect("music/btnCommon");
+        isClick = true;
+        if (tr == btn1)
+        {
+            PurchaseManager.GetInstance().BuyProductID("cube1_chen_gold");
+        }
+        else if (tr == btn2)
+        {
+            PurchaseManager.GetInstance().BuyProductID("cube1_chen_meigui1");
+        }
+        else if (tr == btn3)
+        {
+            PurchaseManager.GetInstance().BuyProductID("cube1_chen_meigui999");
+        }
+        root.DOScale(new Vector3(0, 0, 0), 0.4f).SetEase(Ease.InBack).OnKill(() => { Destroy(gameObject); });
     }
 	// Update is called once per frame
 	void Update () {
