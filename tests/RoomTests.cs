@@ -11,6 +11,7 @@ public class RoomTests : GameTest
     {
         Save("L1_OverGuiZi13", 1, "int");
         Save("L1_OverEvent12", 1, "int");
+        Save("L1_OverEvent15", 1, "int");
         Save("L1_GuiZiState1guizi1", 1, "int");
         Save("L1_GetItemitem1", 1, "int");
         Save("L1_GetItemitem2", 1, "int");
@@ -21,12 +22,17 @@ public class RoomTests : GameTest
         Save("L1_Inventory", "rope,", "string");
         Save("AllDontDestoryInventory", "lamp", "string");
         GameManager.GetInstance().loadLevel(1);
+        string fired = "";
+        View("s1").valueChange1 += v => fired += "1" + v;
+        View("s1").valueChange2 += v => fired += "2" + v;
+        View("s1").valueChange5 += v => fired += "5" + v;
         Engine.Run(0.5f);
+        Assert.Equal("1False2True5True", fired);
         Assert.InRange(GameObject.Find(Room + "s1/mask").GetComponent<Image>().color.a, 0.3f, 0.7f);
         Engine.Run(0.6f);
         Assert.False(Shown(Room + "s1/mask"));
         scenePanel_common s1 = View("s1");
-        Assert.True(s1.isOver3 && s1.eventOver2 && !s1.isOver1 && !s1.eventOver1);
+        Assert.True(s1.isOver3 && s1.eventOver2 && s1.eventOver5 && !s1.isOver1 && !s1.eventOver1);
         Assert.True(Shown(Room + "s1/openGuiziRoot/guizi1") && Shown(Room + "s1/sceneOBJ1/key") && Shown(Room + "s1/btn_21"));
         Assert.False(Shown(Room + "s1/openGuiziRoot/guizi1/item2") || Shown(Room + "s1/getItemRoot/item1") || Shown(Room + "s1/btn_1") || Shown(Room + "s1/showOBJ/obj1"));
         Transform bag = GameObject.Find("Canvas_scene/uiManager/bag").transform;

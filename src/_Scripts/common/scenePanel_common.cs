@@ -244,7 +244,7 @@ public class scenePanel_common : MonoBehaviour
                 }
             }
         }
-        for (int j = 1; j < 5; j++)
+        for (int j = 1; j < 6; j++)
         {
             string key = "L" + GameManager.cur_level + "_OverEvent" + Cur_scene + j;
             int haveOver = (int)GameInfoDataManager.GetInstance().GetDataByKey(key, "int");
@@ -254,7 +254,7 @@ public class scenePanel_common : MonoBehaviour
                 haveOverValue = true;
             }
             this.GetType().GetField("eventOver" + j).SetValue(this, haveOverValue);
-            changeValueEvent(1, haveOverValue);
+            changeValueEvent(j, haveOverValue);
         }
         for (int b = 1; b < 9; b++)
         {
