@@ -26,7 +26,7 @@ public class homePanel : MonoBehaviour {
     {
         instance = this;
         ad_script.GetInstance().RequestInter();
-        GameManager manager = GameManager.GetInstance();
+        GameManager.GetInstance();
         GameManager.UnlockLevel(1);
         PanelManager.GetInstance();
         PlayerPrefs.SetInt("allTips1",1);//显示所有提示
