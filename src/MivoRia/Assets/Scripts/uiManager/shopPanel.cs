@@ -39,12 +39,9 @@ public class shopPanel : MonoBehaviour {
         EventInterface.AddOnEvent(btn2.gameObject, gameObject, "onClick", "onClick");
         EventInterface.AddOnEvent(btn3.gameObject, gameObject, "onClick", "onClick");
         EventInterface.AddOnEvent(close_btn1.gameObject, gameObject, "onClick", "onClick");
-        string price_text_1 = string.Empty;
-        string price_text_2 = string.Empty;
-        string price_text_3 = string.Empty;
-        priceText1.text = price_text_2;
-        priceText2.text = price_text_1;
-        priceText3.text = price_text_3;
+        priceText1.text = string.Empty;
+        priceText2.text = string.Empty;
+        priceText3.text = string.Empty;
         detil1.text = otherInfo.getInfo(2);
         detil2.text = otherInfo.getInfo(3);
         detil3.text = otherInfo.getInfo(4);
