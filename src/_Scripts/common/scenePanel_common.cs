@@ -203,17 +203,10 @@ public class scenePanel_common : MonoBehaviour
         {
             string key = "L" + GameManager.cur_level + "_OverGuiZi" + Cur_scene + i;
             int haveOver_1 = (int)GameInfoDataManager.GetInstance().GetDataByKey(key, "int");
-            string key2 = "L" + GameManager.cur_level + "_GuiZiOpen" + Cur_scene + i;
-            int haveOver_2 = (int)GameInfoDataManager.GetInstance().GetDataByKey(key2, "int");
             bool haveOverValue=false;
-            bool haveOverValue2=false;
             if (haveOver_1 == 1)
             {
                 haveOverValue = true;
-            }
-            if (haveOver_2 == 1)
-            {
-                haveOverValue2 = true;
             }
 
             if (i != 7 && i != 8 && i != 9)
